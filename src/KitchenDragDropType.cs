@@ -1,0 +1,5 @@
+public enum KitchenDragDropType
+{
+	None,
+	Bowl
+}

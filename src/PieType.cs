@@ -1,0 +1,6 @@
+public enum PieType
+{
+	Apple,
+	Cheese,
+	Choco
+}

@@ -1,0 +1,7 @@
+namespace WelbeVel.Analysis {
+	public enum CategoryType {
+	}
+
+	public enum ActionType {
+	}
+}
