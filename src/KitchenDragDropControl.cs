@@ -57,9 +57,10 @@ public class KitchenDragDropControl : MonoBehaviour, IDragHandler, IEndDragHandl
 
 	public KitchenDragDropControl GetIntersectDropObject()
 	{
+		Rect placedRect = GetPlacedRect();
 		foreach(KitchenDragDropControl control in FindObjectsOfType<KitchenDragDropControl>())
 		{
-			if(control != this && GetPlacedRect().Overlaps(control.GetPlacedRect()))
+			if(control != this && placedRect.Overlaps(control.GetPlacedRect()))
 			{
 				return control;
 			}
