@@ -51,9 +51,11 @@ public class KitchenMixer : KitchenDragDropControl
 		
 		base.OnDrag(dragData);
 		
-		// A drop is tried on every drag event, so mixing starts as soon as the mixer overlaps a
-		// filled, unmixed bowl.
-		PerformDrop(GetIntersectDropObject());
+		// Mixing starts as soon as the mixer overlaps a filled, unmixed bowl; other drops wait for
+		// the end of the drag.
+		KitchenBowl bowl = GetIntersectDropObject() as KitchenBowl;
+		if(CheckMix(bowl))
+			PerformDrop(bowl);
 	}
 
 	public IEnumerator AnimateMix(float seconds)

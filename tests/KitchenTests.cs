@@ -47,7 +47,7 @@ public class KitchenTests
 	{
 		Vector3 home = scene.Mixer.transform.position;
 		scene.DragMixerOntoBowl();
-		Assert.True(Played("NegativeFeedback") > 0);
+		Assert.Equal(1, Played("NegativeFeedback"));
 		Assert.Equal(home, scene.Mixer.transform.position);
 		Assert.True(scene.Mixer.CanBeDragged);
 
