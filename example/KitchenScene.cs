@@ -99,7 +99,7 @@ public class KitchenScene
 		Console.WriteLine($"Oven: cooked {scene.Bowl.IsCooked}");
 
 		KitchenPie pie = scene.Pie;
-		Console.WriteLine($"Pie: added {pie.AddDecoration(scene.Decoration)}, removed {pie.RemoveDecoraction(scene.Decoration)}, then {pie.RemoveDecoraction(scene.Decoration)}");
+		Console.WriteLine($"Pie: added {pie.AddDecoration(scene.Decoration)}, removed {pie.RemoveDecoration(scene.Decoration)}, then {pie.RemoveDecoration(scene.Decoration)}");
 
 		scene.Popup.Appear();
 		Engine.Run(55);

@@ -30,7 +30,7 @@ public class KitchenPie : KitchenDragDropControl
 		return true;
 	}
 	
-	public bool RemoveDecoraction(KitchenPieDecoration decoration)
+	public bool RemoveDecoration(KitchenPieDecoration decoration)
 	{
 		if(decoration == null)
 			return false;

@@ -98,9 +98,9 @@ public class KitchenTests
 	{
 		Assert.True(scene.Pie.AddDecoration(scene.Decoration));
 		Assert.Same(scene.Pie.transform, scene.Decoration.transform.parent);
-		Assert.True(scene.Pie.RemoveDecoraction(scene.Decoration));
-		Assert.False(scene.Pie.RemoveDecoraction(scene.Decoration));
-		Assert.False(scene.Pie.AddDecoration(null) || scene.Pie.RemoveDecoraction(null));
+		Assert.True(scene.Pie.RemoveDecoration(scene.Decoration));
+		Assert.False(scene.Pie.RemoveDecoration(scene.Decoration));
+		Assert.False(scene.Pie.AddDecoration(null) || scene.Pie.RemoveDecoration(null));
 	}
 
 	[Fact]
